@@ -26,7 +26,7 @@ public class ToolBtnToggle: MonoBehaviour
 			this.tool = GameObject.Find("Stetho_tool");
 			this.toolBtn = GameObject.Find("Stetho_Btn");
 		}
-		if (base.gameObject == GameObject.Find("PyodeneCotton") && !GameManager.Instance.isStethoUsed)
+		if (base.gameObject == GameObject.Find("PyodeneCotton") && !GameManager.Instance.isPyodeneUsed)
 		{
 			this.tool = GameObject.Find("PyodeneCotton");
 			this.toolBtn = GameObject.Find("PyodeneBtn");
