@@ -1,6 +1,7 @@
 // Stand-in for the 2D Toolkit plug-in (tk2dSprite, its sprite collection, tk2dSpriteAnimator,
 // tk2dButton, tk2dUIItem, tk2dUIScrollableArea): sprites keep their name and colour, animators
-// their clip, frame and state; a tap on a button or item sends its message while it is enabled.
+// their clip, frame and state; a tap on a button or item sends its message while it is enabled,
+// in the Update of that frame, as the plug-in polls the touch.
 using System.Collections.Generic;
 using UnityEngine;
 

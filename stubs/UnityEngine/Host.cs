@@ -136,9 +136,13 @@ namespace UnityEngine
 				script.started = true;
 				Call(script, "Start", false);
 			}
-			Touch();
+			GameObject tapped = Touch();
 			foreach (MonoBehaviour script in Scripts())
-				if (script.started && script.enabled && !script.destroyed) Call(script, "Update", false);
+			{
+				if (!script.started || !script.enabled || script.destroyed) continue;
+				Call(script, "Update", false);
+				if (script is ITappable tappable && script.gameObject == tapped) tappable.Tap();
+			}
 			foreach (Repeat repeat in repeats.ToArray())
 			{
 				if (!Alive(repeat.owner)) repeats.Remove(repeat);
@@ -186,19 +190,17 @@ namespace UnityEngine
 			return list;
 		}
 
-		static void Touch()
+		/// <summary>Sends the touch messages; gives the object lifted from, whose buttons react in their Update.</summary>
+		static GameObject Touch()
 		{
 			GameObject target = pressed;
-			if (target == null || !target.activeInHierarchy) return;
+			if (target == null || !target.activeInHierarchy) return null;
 			if (fingerWentDown) Send(target, "OnMouseDown");
 			else if (fingerDown) Send(target, "OnMouseDrag");
-			if (fingerWentUp)
-			{
-				Send(target, "OnMouseUp");
-				foreach (Component c in target.components.ToArray())
-					if (c is ITappable tappable && !c.destroyed) tappable.Tap();
-				pressed = null;
-			}
+			if (!fingerWentUp) return null;
+			Send(target, "OnMouseUp");
+			pressed = null;
+			return target;
 		}
 
 		static void Send(GameObject target, string message)
