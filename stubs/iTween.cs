@@ -100,7 +100,7 @@ public class iTween
 		return v;
 	}
 
-	/// <summary>Advances every tween by one frame; tweens begin on the frame after they are made.</summary>
+	/// <summary>Advances every tween by one frame; a tween made during a frame begins on the next.</summary>
 	internal static void Advance()
 	{
 		foreach (iTween tween in running.ToArray())
@@ -113,7 +113,7 @@ public class iTween
 			}
 			if (!tween.target.activeInHierarchy || tween.frame == Host.frame) continue;
 			tween.elapsed += Time.deltaTime;
-			float p = tween.duration <= 0f ? 1f : Math.Min(tween.elapsed / tween.duration, 1f);
+			float p = tween.elapsed >= tween.duration - 1e-5f ? 1f : tween.elapsed / tween.duration;
 			tween.Apply(p);
 			if (p < 1f) continue;
 			if (tween.loop != LoopType.none)

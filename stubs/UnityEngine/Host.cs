@@ -1,5 +1,5 @@
 // Stand-in for the Unity player loop: the objects of the loaded scene, one frame of a fixed
-// 1/60 s step (Start, touch messages, Update, InvokeRepeating, coroutines, tweens, end of frame,
+// 1/60 s step (Start, touch messages, Update, InvokeRepeating, tweens, coroutines, end of frame,
 // Destroy, LoadLevel), the finger and the keys. The console Player drives it; an exception in a
 // script call is printed as "[error] ..." and the frame goes on, as Unity logs it.
 using System;
@@ -125,6 +125,7 @@ namespace UnityEngine
 		/// <summary>One frame of the fixed step.</summary>
 		public static void Frame()
 		{
+			frame++;
 			foreach (Action action in later.ToArray())
 			{
 				later.Remove(action);
@@ -152,8 +153,8 @@ namespace UnityEngine
 					Call(repeat.owner, repeat.method, true);
 				}
 			}
-			Resume(false);
 			iTween.Advance();
+			Resume(false);
 			Resume(true);
 			while (pendingDestroy.Count > 0)
 			{
@@ -173,7 +174,6 @@ namespace UnityEngine
 				LoadLevel(level);
 			}
 			time += FrameTime * Time.timeScale;
-			frame++;
 			fingerWentDown = fingerWentUp = false;
 			key = KeyCode.None;
 		}
