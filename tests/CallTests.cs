@@ -107,9 +107,9 @@ public class CallTests
 	[Fact]
 	public void UtilsSeesTheBackKeyForOneFrame()
 	{
-		var phone = new Phone();
+		var phone = new Phone().Run("key Space");
 		Assert.False(new Utils().isBackKeyPressed());
-		UnityEngine.Host.PressKey(KeyCode.Escape);
+		phone.Run("key Escape");
 		Assert.True(new Utils().isBackKeyPressed());
 		phone.Run("wait 0.0167");
 		Assert.False(new Utils().isBackKeyPressed());

@@ -7,7 +7,8 @@ public class ExamTests
 		new[] { "drag BPMachineTool -2 0.7", "wait 5.5", "release", "wait 0.6" },
 		new[] { "drag Stetho_tool 0 0.9", "wait 7.5", "release", "wait 0.6" },
 		new[] { "drag PyodeneCotton -1.6 -0.6", "wait 4.5", "release" },
-		new[] { "drag Injection_btn -1.6 -0.6", "release", "wait 0.6", "tap InjectionButton", "wait 8", "drag inj_ring 0 2.2", "release", "wait 1.2" },
+		new[] { "drag Injection_btn -1.6 -0.6", "release", "wait 0.6", "tap InjectionButton", "wait 8" },
+		new[] { "drag inj_ring 0 2.2", "release", "wait 1.2" },
 		new[] { "tap ECG_Shadow", "wait 1.1", "tap ECGMachineBtn", "wait 7.2" },
 		new[] { "drag ultrasound_tool 0.3 -1.8", "release", "wait 1.1", "tap ultrasoundCloseBtn", "wait 0.1" },
 	};
@@ -15,7 +16,7 @@ public class ExamTests
 	static bool HasDrag(string name) => Phone.Find(name).GetComponent<Drag>() != null;
 
 	[Fact]
-	public void TheWholeExamEndsInTheMapAndNextWaitsForAllSixSteps()
+	public void TheWholeExamEndsInTheMapAndNextWaitsForEveryStep()
 	{
 		var phone = new Phone().Run("load 1", "wait 0.1");
 		for (int step = 1; step <= steps.Length; step++)
@@ -41,10 +42,15 @@ public class ExamTests
 					Assert.True(HasDrag("Injection_btn"));
 					break;
 				case 4:
+					Assert.Equal("bloodTakingAnimR", Phone.Find("InjectionButton").GetComponent<tk2dSpriteAnimator>().clip);
+					Assert.True(Phone.Alpha("bloodInTray") >= 1f && Phone.Shown("inj_cell6") && Phone.Shown("inj_ring"));
+					Assert.False(Phone.Works("backBtn"));
+					break;
+				case 5:
 					Assert.False(Phone.Shown("inj_cell1") || Phone.Shown("inj_ring"));
 					Assert.True(Phone.Works("backBtn") && Phone.Works("ECG_Shadow"));
 					break;
-				case 5:
+				case 6:
 					Assert.Equal(3, phone.Count("[sound] ECG"));
 					Phone.Near(3.468264f, Phone.At("ECGMachine").x);
 					Assert.True(HasDrag("ultrasound_tool"));

@@ -31,9 +31,16 @@ namespace UnityEngine
 		internal static double time;
 
 		internal static GameObject pressed;
-		internal static bool fingerDown, fingerWentDown, fingerWentUp;
+		internal static bool fingerDown;
 		internal static Vector3 mouse;
-		internal static KeyCode key;
+		static KeyCode key;
+		static int downFrame, upFrame, keyFrame;
+
+		// A press, lift or key given between frames counts for the next frame, and can be read until
+		// the frame after it begins.
+		internal static bool fingerWentDown => downFrame == frame;
+		internal static bool fingerWentUp => upFrame == frame;
+		internal static KeyCode keyDown => keyFrame == frame ? key : KeyCode.None;
 
 		internal sealed class Repeat
 		{
@@ -67,8 +74,8 @@ namespace UnityEngine
 			frame = 0;
 			time = 0;
 			pressed = null;
-			fingerDown = fingerWentDown = fingerWentUp = false;
-			key = KeyCode.None;
+			fingerDown = false;
+			downFrame = upFrame = keyFrame = -1;
 			Time.timeScale = 1f;
 			Screen.showCursor = true;
 			Application.loadedLevel = 0;
@@ -85,7 +92,8 @@ namespace UnityEngine
 		public static void Press(GameObject target)
 		{
 			pressed = target;
-			fingerDown = fingerWentDown = true;
+			fingerDown = true;
+			downFrame = frame + 1;
 			mouse = Camera.main.WorldToScreenPoint(target.transform.position);
 		}
 
@@ -94,10 +102,14 @@ namespace UnityEngine
 		public static void Lift()
 		{
 			fingerDown = false;
-			fingerWentUp = true;
+			upFrame = frame + 1;
 		}
 
-		public static void PressKey(KeyCode pressedKey) { key = pressedKey; }
+		public static void PressKey(KeyCode pressedKey)
+		{
+			key = pressedKey;
+			keyFrame = frame + 1;
+		}
 
 		/// <summary>Destroys every object not kept by DontDestroyOnLoad, builds the scene and prints "[scene] N".</summary>
 		public static void LoadLevel(int index)
@@ -174,8 +186,6 @@ namespace UnityEngine
 				LoadLevel(level);
 			}
 			time += FrameTime * Time.timeScale;
-			fingerWentDown = fingerWentUp = false;
-			key = KeyCode.None;
 		}
 
 		internal static void Later(Action action) { later.Add(action); }

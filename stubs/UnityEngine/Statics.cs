@@ -43,7 +43,7 @@ namespace UnityEngine
 
 		public static bool GetMouseButtonUp(int button) => button == 0 && Host.fingerWentUp;
 
-		public static bool GetKeyDown(KeyCode key) => key != KeyCode.None && Host.key == key;
+		public static bool GetKeyDown(KeyCode key) => key != KeyCode.None && Host.keyDown == key;
 	}
 
 	public static class Screen
