@@ -102,7 +102,9 @@ static class Device
 				close(saved);
 			}
 		}
-		return File.ReadAllText(file);
+		string printed = File.ReadAllText(file);
+		File.Delete(file);
+		return printed;
 	}
 
 	public static void Offline(bool offline)
