@@ -41,7 +41,7 @@ public sealed class Player
 		{
 			Run(words);
 		}
-		catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidOperationException || e is InvalidCastException)
+		catch (Exception e)
 		{
 			Host.Out.WriteLine($"[error] {line}: {e.Message}");
 		}

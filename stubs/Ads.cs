@@ -77,7 +77,7 @@ public class GoogleAnalyticsV3 : MonoBehaviour
 
 namespace GoogleMobileAds.Api
 {
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Top }
 
 	public class AdSize
 	{

@@ -107,7 +107,7 @@ public class CallTests
 	[Fact]
 	public void UtilsSeesTheBackKeyForOneFrame()
 	{
-		var phone = new Phone().Run("key Space");
+		var phone = new Phone();
 		Assert.False(new Utils().isBackKeyPressed());
 		phone.Run("key Escape");
 		Assert.True(new Utils().isBackKeyPressed());

@@ -21,7 +21,6 @@ namespace UnityEngine
 		List<Vector3> points = new List<Vector3>();
 
 		public bool useWorldSpace { get; set; }
-		internal float startWidth, endWidth;
 
 		public int positionCount => points.Count;
 
@@ -32,7 +31,7 @@ namespace UnityEngine
 			if (points.Count > count) points.RemoveRange(count, points.Count - count);
 		}
 
-		public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+		public void SetWidth(float start, float end) { }
 
 		public void SetPosition(int index, Vector3 position) { points[index] = position; }
 
@@ -41,18 +40,13 @@ namespace UnityEngine
 
 	public class Shader
 	{
-		public string name { get; }
-
-		Shader(string name) { this.name = name; }
-
-		public static Shader Find(string name) => new Shader(name);
+		public static Shader Find(string name) => new Shader();
 	}
 
 	public class Material
 	{
-		public Material(Shader shader) { this.shader = shader; }
+		public Material(Shader shader) { }
 
-		public Shader shader { get; }
 		public Color color { get; set; } = Color.white;
 	}
 
@@ -84,7 +78,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled { get; set; } = true;
 		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
 	}
 

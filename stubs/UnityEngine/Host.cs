@@ -145,14 +145,14 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour script in Scripts())
 			{
-				if (script.started || !script.enabled) continue;
+				if (script.started || !Runs(script)) continue;
 				script.started = true;
 				Call(script, "Start", false);
 			}
 			GameObject tapped = Touch();
 			foreach (MonoBehaviour script in Scripts())
 			{
-				if (!script.started || !script.enabled || script.destroyed) continue;
+				if (!script.started || !Runs(script)) continue;
 				Call(script, "Update", false);
 				if (script is ITappable tappable && script.gameObject == tapped) tappable.Tap();
 			}
@@ -189,6 +189,8 @@ namespace UnityEngine
 		}
 
 		internal static void Later(Action action) { later.Add(action); }
+
+		static bool Runs(MonoBehaviour script) => script.enabled && Alive(script) && script.gameObject.activeInHierarchy;
 
 		static IEnumerable<MonoBehaviour> Scripts()
 		{
@@ -332,7 +334,6 @@ namespace UnityEngine
 				if (endOfFrame) ready = wait is WaitForEndOfFrame;
 				else if (wait is WaitForEndOfFrame) ready = false;
 				else if (wait is WaitForSeconds) ready = routine.frame < frame && time >= routine.resumeAt - 1e-6;
-				else if (wait is Coroutine other) ready = other.done;
 				else ready = routine.frame < frame;
 				if (ready) Step(routine);
 			}

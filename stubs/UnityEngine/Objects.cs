@@ -31,8 +31,6 @@ namespace UnityEngine
 
 		public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
 
-		public override string ToString() => name;
-
 		internal Object ShallowCopy() => (Object)MemberwiseClone();
 
 		/// <summary>Takes effect at the end of the frame; null is ignored.</summary>
@@ -73,10 +71,7 @@ namespace UnityEngine
 			Host.objects.Add(this);
 		}
 
-		public GameObject() : this("New Game Object") { }
-
 		public Transform transform { get; }
-		public GameObject gameObject => this;
 		public bool activeSelf => active;
 
 		public bool activeInHierarchy

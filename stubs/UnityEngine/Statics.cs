@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		/// <summary>The fixed frame step, scaled by timeScale (0 freezes waits and tweens).</summary>
 		public static float deltaTime => Host.FrameTime * timeScale;
-		public static float time => (float)Host.time;
 		public static float timeScale { get; set; } = 1f;
 	}
 
@@ -111,31 +110,20 @@ namespace UnityEngine
 			strings[key] = value;
 			Save();
 		}
-
-		public static void DeleteAll()
-		{
-			ints.Clear();
-			strings.Clear();
-			Save();
-		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction
+	public sealed class WaitForEndOfFrame
 	{
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal bool done;
 	}

@@ -82,11 +82,11 @@ namespace UnityEngine
 			min.z <= other.max.z && max.z >= other.min.z;
 	}
 
-	public enum RuntimePlatform { OSXEditor, LinuxPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { OSXEditor, LinuxPlayer }
 
-	public enum ScreenOrientation { Portrait, LandscapeLeft }
+	public enum ScreenOrientation { Portrait }
 
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	public enum TextureFormat { RGB24 }
 
