@@ -132,7 +132,7 @@ public sealed class Player
 	/// <summary>new NAME [X Y [W H]] [in PARENT]: an object at world X Y; W H give it a BoxCollider.</summary>
 	void New(string[] args)
 	{
-		int inAt = Array.IndexOf(args, "in");
+		int inAt = Array.IndexOf(args, "in", 1);
 		string[] place = inAt < 0 ? args : args.Take(inAt).ToArray();
 		var go = new GameObject(Arg(place, 0));
 		if (place.Length >= 3) go.transform.position = new Vector3(Number(place, 1), Number(place, 2), 0f);
