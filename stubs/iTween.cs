@@ -131,16 +131,17 @@ public class iTween
 	void Apply(float p)
 	{
 		Transform t = target.transform;
+		Vector3 at = p >= 1f ? to : Vector3.Lerp(from, to, p);
 		switch (kind)
 		{
 			case "move":
-				t.position = p >= 1f ? to : Vector3.Lerp(from, to, p);
+				t.position = at;
 				break;
 			case "scale":
-				t.localScale = p >= 1f ? to : Vector3.Lerp(from, to, p);
+				t.localScale = at;
 				break;
 			case "rotate":
-				t.localEulerAngles = p >= 1f ? to : Vector3.Lerp(from, to, p);
+				t.localEulerAngles = at;
 				break;
 			case "punchscale":
 				t.localScale = from + to * ((float)Math.Sin(p * Math.PI * 3.0) * (1f - p));

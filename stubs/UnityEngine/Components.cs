@@ -26,7 +26,6 @@ namespace UnityEngine
 
 		public void SetVertexCount(int count)
 		{
-			points = new List<Vector3>(points);
 			while (points.Count < count) points.Add(Vector3.zero);
 			if (points.Count > count) points.RemoveRange(count, points.Count - count);
 		}

@@ -56,8 +56,7 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public IEnumerator body;
 			public string name;
-			public Coroutine handle;
-			public object waitingFor;
+			public bool done;
 			public double resumeAt;
 			public int frame;
 		}
@@ -283,21 +282,17 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body, string name)
 		{
-			var routine = new Routine { owner = owner, body = body, name = name, handle = new Coroutine() };
-			if (body == null)
-			{
-				routine.handle.done = true;
-				return routine.handle;
-			}
+			if (body == null) return new Coroutine();
+			var routine = new Routine { owner = owner, body = body, name = name };
 			routines.Add(routine);
 			Step(routine);
-			return routine.handle;
+			return new Coroutine();
 		}
 
 		internal static void StopCoroutines(MonoBehaviour owner, string name)
 		{
 			foreach (Routine routine in routines)
-				if (routine.owner == owner && (name == null || routine.name == name)) routine.handle.done = true;
+				if (routine.owner == owner && (name == null || routine.name == name)) routine.done = true;
 		}
 
 		static void Step(Routine routine)
@@ -311,9 +306,8 @@ namespace UnityEngine
 			{
 				Report(e, routine.owner.GetType().Name + " coroutine");
 			}
-			if (!more) routine.handle.done = true;
-			if (routine.handle.done) return;
-			routine.waitingFor = routine.body.Current;
+			if (!more) routine.done = true;
+			if (routine.done) return;
 			routine.frame = frame;
 			if (routine.body.Current is WaitForSeconds wait) routine.resumeAt = time + wait.seconds;
 		}
@@ -323,13 +317,13 @@ namespace UnityEngine
 		{
 			foreach (Routine routine in routines.ToArray())
 			{
-				if (!routine.handle.done && (!Alive(routine.owner) || !routine.owner.gameObject.activeInHierarchy)) routine.handle.done = true;
-				if (routine.handle.done)
+				if (!Alive(routine.owner) || !routine.owner.gameObject.activeInHierarchy) routine.done = true;
+				if (routine.done)
 				{
 					routines.Remove(routine);
 					continue;
 				}
-				object wait = routine.waitingFor;
+				object wait = routine.body.Current;
 				bool ready;
 				if (endOfFrame) ready = wait is WaitForEndOfFrame;
 				else if (wait is WaitForEndOfFrame) ready = false;

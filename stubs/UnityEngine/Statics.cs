@@ -125,6 +125,5 @@ namespace UnityEngine
 
 	public sealed class Coroutine
 	{
-		internal bool done;
 	}
 }
