@@ -39,7 +39,7 @@ public class Scene1 : MonoBehaviour {
 		isToolIntersected = false;
 		isHeartBeatChecked = false;
 		bloodOpacity = 0.0f;
-		GameManager.Instance.isBloodTesting = true;
+		GameManager.Instance.isBloodTesting = false;
 		isUltraSoundTrayShown = false;
 		isInjectionUsed = false; isBPChecked = false; isStethoUsed = false;
 		isUltrasoundDone = false;
@@ -113,8 +113,8 @@ public class Scene1 : MonoBehaviour {
 			GameObject.Find("nextBtn").renderer.enabled = true;
 			GameObject.Find("nextBtn").GetComponent<tk2dButton>().enabled = true;
 		}
-        // While the cuff stays over the arm, this test passes on every frame and a new snap tween
-        // starts each time. Only the guarded block below runs just once.
+        // While the cuff stays over the arm, this test passes on every frame and the snap tween
+        // is asked for each time. Only the guarded block below runs just once.
         if (GameObject.Find("BPMachineToolrect").collider.bounds.Intersects(GameObject.Find("BPArmrect").collider.bounds))
 		{
             Debug.Log("Intersected");
@@ -205,13 +205,13 @@ public class Scene1 : MonoBehaviour {
 		}
 
 
-		// isBloodTesting is already true from Start, so these tests run from the first frame. The
-		// cells only become visible after showBlood has finished.
+		// isBloodTesting is set by showBlood once the cells show, so these tests wait for the blood
+		// sample.
 		if(GameManager.Instance.isBloodTesting){
 			Debug.Log ("inside bloodtesting");
 			// A cell under the inner ring is raised to sorting order 20 and pulsed. Otherwise it
-			// drops to -20, behind the backgrounds. Each frame of overlap starts another
-			// injCloseBtn.
+			// drops to -20, behind the backgrounds. injCloseBtn ends the blood test, so it starts
+			// once.
 			if (GameObject.Find("inj_innerring").collider.bounds.Intersects(GameObject.Find("inj_cell1").collider.bounds))
 			{
 				Debug.Log("Cell 1 Intersected");
@@ -540,6 +540,7 @@ public class Scene1 : MonoBehaviour {
 	/// closes and the blood step counts as done.
 	/// </summary>
 	private IEnumerator injCloseBtn(){
+		GameManager.Instance.isBloodTesting = false;
 		Destroy(GameObject.Find("inj_ring").GetComponent<Drag>());
 		yield return new WaitForSeconds(1f);
 		redBG.renderer.enabled = false;

@@ -1,7 +1,8 @@
 // Stand-in for the iTween tweening plug-in: a small working replacement. Tweens move, scale and
 // turn objects over game time (Time.deltaTime), loop or ping-pong, and at the end of a
 // non-looping tween send their oncomplete by SendMessage. Keys are read case-insensitively. End
-// values, durations, loops and callbacks are exact; every ease type is played as linear.
+// values, durations, loops and callbacks are exact; every ease type is played as linear. A tween
+// asked for again with the same end, time and loop keeps running; any other replaces it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,6 +37,7 @@ public class iTween
 		oncomplete = args["oncomplete"] as string;
 		oncompletetarget = args["oncompletetarget"] as GameObject ?? target;
 		frame = Host.frame;
+		if (running.Exists(t => t.target == target && t.kind == kind && t.to.Equals(to) && t.duration == duration && t.loop == loop)) return;
 		running.RemoveAll(t => t.target == target && t.kind == kind);
 		running.Add(this);
 	}

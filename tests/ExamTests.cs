@@ -26,6 +26,7 @@ public class ExamTests
 			switch (step)
 			{
 				case 1:
+					Phone.Near(-2.081648f, Phone.At("BPMachineTool").x);
 					Assert.Equal(5, phone.Count("[sound] BLOOD PRESSURE CHECKER"));
 					Assert.False(Phone.Shown("BPMachineTool") || Phone.Shown("BPAnim"));
 					Phone.Near(-2.272725f, Phone.At("Stetho_tool").x);
@@ -59,11 +60,19 @@ public class ExamTests
 		}
 		Assert.True(Phone.Find("ultrasoundbaby").GetComponent<tk2dSpriteAnimator>().clip == "US_bayAnim");
 		Assert.True(Phone.Shown("nextBtn") && Phone.Works("nextBtn"));
+		Assert.True(Phone.Alpha("ECG_Black") == 1f && !Phone.Works("ECG_Shadow"));
 		phone.Run("tap nextBtn");
 		Assert.Equal(2, Phone.Level);
 		Assert.Equal(2, GameManager.Instance.goToScene);
 		phone.Run("wait 4.2");
 		Assert.Equal(3, Phone.Level);
+	}
+
+	[Fact]
+	public void TheCellsWaitForTheBloodSample()
+	{
+		new Phone().Run("load 1", "wait 1", "drag inj_ring 1.2 2.2", "release", "wait 1.5");
+		Assert.False(Phone.Works("ECG_Shadow"));
 	}
 
 	[Fact]
