@@ -94,10 +94,11 @@ public class Scene3 : MonoBehaviour {
 								// frames, so the speed depends on frame rate.
 								NoseFluidRemoving (0.004f);
 							// isAnimPlayed stops the clock from restarting on every overlapping
-							// frame; tool is not changed here, so clockAnim does no completion
-							// work for the tissue.
+							// frame; tool is set to 4, so clockAnim does no completion work for
+							// the tissue.
 							if(!isAnimPlayed){
 								isAnimPlayed = true;
+								tool=4;
 								StartCoroutine(clockAnim());
 								} 
 						}
@@ -107,6 +108,7 @@ public class Scene3 : MonoBehaviour {
 		if (GameObject.Find ("FoamTool").collider.bounds.Intersects (GameObject.Find ("redness1").collider.bounds)||GameObject.Find ("FoamTool").collider.bounds.Intersects (GameObject.Find ("redness2").collider.bounds)) {
 			if(!isFoamClockStarted){
 				isFoamClockStarted = true;
+				tool=5;
 			StartCoroutine(clockAnim());
 			}
 			if(GameObject.Find ("FoamTool").collider.bounds.Intersects (GameObject.Find ("redness1").collider.bounds)&&!isRedness1Removed){
@@ -328,8 +330,8 @@ public class Scene3 : MonoBehaviour {
 		              "oncomplete","","oncompletetarget",this.gameObject));
 		GameObject.Find ("POP UP -- 03").audio.Play ();
 		StartCoroutine(checkList(3));
-		enableOtherTools (true);
 		isECGdone = true;
+		enableOtherTools (true);
 	}
 	void NoseFluidRemoving(float alphaValue){
 		// The check comes before the subtraction, so alpha can reach just below zero; completion

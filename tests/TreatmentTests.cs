@@ -5,7 +5,7 @@ public class TreatmentTests
 	static readonly string[] thermometer = { "drag thermoTool 0.3 -1.4", "release", "wait 6.5" };
 	static readonly string[] dropper = { "drag dropperTool 0.9 0.1", "release", "wait 0.2" };
 	static readonly string[] drop = { "tap dropperbutton", "wait 0.5" };
-	static readonly string[] ecg = { "tap ECGBtn", "wait 8" };
+	static readonly string[] ecg = { "tap ECGBtn", "wait 6.6" };
 	static readonly string[] nose = { "drag tissueTool 0.3 0.1", "wait 4.5", "release", "wait 2.1" };
 	static readonly string[] foam = { "drag FoamTool 1.6 -2", "wait 4.5", "drag FoamTool 1.6 -3", "wait 4.5", "release", "wait 2.1" };
 
@@ -25,17 +25,20 @@ public class TreatmentTests
 		Assert.True(Phone.Shown("thermoBtn") && !Phone.Shown("thermoTool") && Phone.Shown("thermoTick"));
 		Assert.True(phone.Printed("[sound] Spark"));
 		NextHidden();
+		phone.Run(nose);
+		Assert.True(Phone.Alpha("noseFliud") < 0f && Phone.Alpha("noseFluid2") < 0f && Phone.Shown("TissueTick"));
+		Assert.Equal(2, phone.Count("[sound] Spark"));
+		NextHidden();
 		phone.Run(dropper).Run(drop).Run(drop).Run(drop).Run(drop).Run("wait 1.5");
 		Assert.Equal(4, phone.Count("[sound] EYE DROPPER"));
 		Assert.True(Phone.Shown("dropperTick"));
 		NextHidden();
 		phone.Run(ecg);
+		Assert.False(Phone.Works("ECGBtn"));
+		phone.Run("wait 1.4");
 		Assert.Equal(5, phone.Count("[sound] ECG"));
 		Assert.True(Phone.Shown("ECGTick"));
 		Phone.Near(-4.94f, Phone.At("ECGMachine").x);
-		NextHidden();
-		phone.Run(nose);
-		Assert.True(Phone.Alpha("noseFliud") < 0f && Phone.Alpha("noseFluid2") < 0f && Phone.Shown("TissueTick"));
 		NextHidden();
 		phone.Run(foam);
 		Assert.False(Phone.Shown("redness1") || Phone.Shown("redness2"));
