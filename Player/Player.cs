@@ -173,6 +173,11 @@ public sealed class Player
 		object value;
 		if (valueType == typeof(GameObject)) value = Named(text);
 		else if (valueType.IsEnum) value = Enum.Parse(valueType, text);
+		else if (valueType == typeof(Color))
+		{
+			float[] c = text.Split(',').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
+			value = new Color(c[0], c[1], c[2], c[3]);
+		}
 		else value = Convert.ChangeType(text, valueType, CultureInfo.InvariantCulture);
 		if (field != null) field.SetValue(component, value);
 		else property.SetValue(component, value);

@@ -49,6 +49,7 @@ public class FinalTests
 	public void ThePhotoFlashesHidesTheButtonsAndIsSavedToTheGallery()
 	{
 		var phone = Final();
+		Assert.Equal(0f, Phone.Alpha("white"));
 		string device = Device.Output(() =>
 		{
 			phone.Run("tap Btn_camera");
