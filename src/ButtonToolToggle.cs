@@ -10,8 +10,7 @@ public class ButtonToolToggle : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Only one block should match, because each compares this object to a tool found by name.
-		// If none match or the step flag is set, tool and toolBtn stay null and the two lines at
-		// the end throw.
+		// If none match or the step flag is set, tool and toolBtn stay null and nothing is toggled.
 		if(gameObject == GameObject.Find("BPMachineTool")){
 			if(!GameManager.Instance.isBPTool){
 				tool = GameObject.Find("BPMachineTool");
@@ -67,7 +66,8 @@ public class ButtonToolToggle : MonoBehaviour {
 				toolBtn = GameObject.Find("foamBtn");
 			}
 		}
-		// Every Start hides the button and shows the tool; the reverse on release is left to
+		if(tool == null) return;
+		// A matched Start hides the button and shows the tool; the reverse on release is left to
 		// ToolBtnToggle.
 		toolBtn.GetComponent<tk2dSprite>().renderer.enabled = false;
 		tool.GetComponent<tk2dSprite>().renderer.enabled = true;

@@ -136,6 +136,9 @@ public class Drag : MonoBehaviour {
 	/// </summary>
 	void OnMouseUp()
 	{
+		Screen.showCursor = true;
+		if(ActionUpEvent != null)
+			ActionUpEvent();
 		if(gameObject != GameObject.Find("toybear") && gameObject != GameObject.Find("toyCopter") && gameObject != GameObject.Find("toyDrum") && 
 		   gameObject != GameObject.Find("toyHen") && gameObject != GameObject.Find("toyMonkey") && gameObject != GameObject.Find("toyParashoot") &&
 		   gameObject != GameObject.Find("toyrattle")){
@@ -143,9 +146,6 @@ public class Drag : MonoBehaviour {
 		// depth.
 		iTween.MoveTo(gameObject, iTween.Hash("y", initialPos.y,"x", initialPos.x, "time", 1.0f,"oncomplete", "",
 		                                      "oncompletetarget", base.transform.gameObject));
-		Screen.showCursor = true;
-		if(ActionUpEvent != null)
-			ActionUpEvent();
 
 		if(gameObject == GameObject.Find("BPMachineTool") && !GameManager.Instance.isBPTool){
 			// Adding ToolBtnToggle on release mirrors the ButtonToolToggle added on press. Each

@@ -50,7 +50,7 @@ public class DragLine : MonoBehaviour
         transform.position = new Vector2(curPosition.x+0.19f, curPosition.y-0.32f);
 		 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
          mousePos.z = 0;
-         if(!pointsList.Contains(mousePos))
+         if(!pointsList.Contains(curPosition))
          {
              pointsList.Add(curPosition);
              // Each new point adds one vertex and sets only the last one; the list grows for the

@@ -20,8 +20,8 @@ public class FSCMainScript : MonoBehaviour {
 	private Vector3 offset;
 	
 	/// <summary>
-	/// Creating a MonoBehaviour with new gives a component attached to no GameObject, so Start
-	/// never runs on it and toolbox stays null there.
+	/// The script on the scene's object, found on first access, so its Start sets toolbox; null in a
+	/// scene without one.
 	/// </summary>
 	public static FSCMainScript Instance
 	{
@@ -29,7 +29,7 @@ public class FSCMainScript : MonoBehaviour {
 		{
 			if (FSCMainScript.instance == null)
 			{
-				FSCMainScript.instance = new FSCMainScript();
+				FSCMainScript.instance = (FSCMainScript)FindObjectOfType(typeof(FSCMainScript));
 			}
 			return FSCMainScript.instance;
 		}
@@ -130,6 +130,7 @@ public class FSCMainScript : MonoBehaviour {
 		tex.Apply();
 		
 		var screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 		var wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", screenshot, "InteractiveConsole.png");
 		wwwForm.AddField("message", "Look at the adorable baby, mommy just gave birth to. Download Newborn Baby Doctor Now hop on the little doctor chair and take good mommy and baby care.\nhttps://play.google.com/store/apps/details?id=com.brivabex.newborn.baby.doctor&hl=en");

@@ -232,9 +232,9 @@ public class Scene2 : MonoBehaviour {
 			    GameObject.Find("Spark").audio.Play ();
 				
 				GameManager.Instance.isRashesCleaned = true;
-				// This stops every coroutine on this object, including any checkList or cutting
-				// animation still in progress, before the tissue tick starts.
-				StopAllCoroutines();
+				// Only the tissue sound loop ends here; a checkList or cutting animation still in
+				// progress runs on.
+				stopTissueSound();
 				StartCoroutine(checkList(3));
 			}
 			if(GameManager.Instance.isRashesCleaned && GameManager.Instance.isBellyCut)

@@ -124,9 +124,9 @@ public class Scene3 : MonoBehaviour {
 			// Cleared so the stars play again the next time the foam touches a patch.
 			isFoamParticles = false;
 		}
-		// This check has no guard flag, so it runs on every frame the dropper stays over the eye,
+		// Until the fourth drop this runs on every frame the dropper stays over the eye,
 		// destroying Drag and re-pinning the dropper each time.
-		if (GameObject.Find ("dropperTrans").collider.bounds.Intersects (GameObject.Find ("rightEyeTrans").collider.bounds)) {
+		if (GameObject.Find ("dropperTrans").collider.bounds.Intersects (GameObject.Find ("rightEyeTrans").collider.bounds)&&!isEyeDropperUsed) {
 
 			Debug.Log("Intersected");
 					Destroy (GameObject.Find ("dropperTool").GetComponent<Drag> ());
@@ -233,13 +233,15 @@ public class Scene3 : MonoBehaviour {
 	}
 	/// <summary>
 	/// 5.33 s is the wait before treating the tool as done. Only tool 2 finishes here; ECG
-	/// completion is handled by ECGAnimation's own timer.
+	/// completion is handled by ECGAnimation's own timer. Each clock keeps the tool it was started
+	/// for, whatever another clock sets meanwhile.
 	/// </summary>
 	IEnumerator clockAnim(){
+		int clockTool = tool;
 		GameObject.Find("clock").GetComponent<tk2dSpriteAnimator>().Play();
 		yield return new WaitForSeconds (5.33f);
 
-		if(tool==2){
+		if(clockTool==2){
 			GameObject.Find("thermoTool").renderer.enabled = false;
 			GameObject.Find("thermoBtn").renderer.enabled = true;
 			// The flag is set again here even though Update already set it, so it is true
@@ -255,7 +257,7 @@ public class Scene3 : MonoBehaviour {
 			GameObject.Find("starsPS").particleSystem.Play();
 			GameObject.Find("Spark").audio.Play();
 		}
-		if(tool==3){
+		if(clockTool==3){
 		}
 	}
 	/// <summary>

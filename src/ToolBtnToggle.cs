@@ -36,7 +36,7 @@ public class ToolBtnToggle: MonoBehaviour
 			this.tool = GameObject.Find("ultrasound_tool");
 			this.toolBtn = GameObject.Find("ultrasound_btn");
 		}
-		if (base.gameObject == GameObject.Find("ClipTool") && !GameManager.Instance.isPyodeneUsed)
+		if (base.gameObject == GameObject.Find("ClipTool") && !GameManager.Instance.isClipped)
 		{
 			this.tool = GameObject.Find("ClipTool");
 			this.toolBtn = GameObject.Find("Clip_btn");
@@ -61,8 +61,9 @@ public class ToolBtnToggle: MonoBehaviour
 			this.tool = GameObject.Find("FoamTool");
 			this.toolBtn = GameObject.Find("foamBtn");
 		}
-		// One branch above must have assigned both fields, otherwise they are still null here.
-		// This shows the button and hides the tool.
+		// With no branch taken both fields are still null and nothing is toggled. Otherwise this
+		// shows the button and hides the tool.
+		if (this.tool == null) return;
 		this.toolBtn.GetComponent<tk2dSprite>().renderer.enabled = true;
 		this.tool.GetComponent<tk2dSprite>().renderer.enabled = false;
 	}

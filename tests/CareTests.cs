@@ -48,6 +48,15 @@ public class CareTests
 	}
 
 	[Fact]
+	public void TheCutFinishesWhenTheRashIsCleanedDuringIt()
+	{
+		var phone = new Phone().Run("load 3", "wait 1.6", "drag tissue 1 1.6", "wait 3.9", "release").Run(clamp)
+			.Run("drag scissors_tool 0 -0.6", "release", "drag tissue 1 1.6", "wait 0.5", "release", "wait 3");
+		Assert.True(phone.Printed("[sound] Spark") && Phone.Shown("tissueTick"));
+		Assert.True(Phone.Shown("scissors_Btn") && Phone.Shown("scissorTick") && !Phone.Shown("scissors_tool"));
+	}
+
+	[Fact]
 	public void ALostSpinStaysOnTheWheel()
 	{
 		var phone = new Phone().Run("load 8", "tap btnPlay", "wait 0.5", "tap btnPause");

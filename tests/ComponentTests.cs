@@ -30,6 +30,14 @@ public class ComponentTests
 		Blinks(phone, "dropIndicator", ("0", 1f), ("0.3", 0f), ("0.3", 1f), ("1", 0f));
 	}
 
+	[Fact]
+	public void ToolTogglesLeaveAnObjectThatIsNoToolAlone()
+	{
+		var phone = new Phone().Run("new box 0 0 1 1", "add box tk2dSprite", "add box ButtonToolToggle", "add box ToolBtnToggle", "wait 0.1");
+		Assert.True(Phone.Shown("box"));
+		Assert.DoesNotContain(phone.Lines, l => l.StartsWith("[error]"));
+	}
+
 	/// <summary>Waits each step and checks the sprite's alpha after it.</summary>
 	static void Blinks(Phone phone, string name, params (string wait, float alpha)[] steps)
 	{

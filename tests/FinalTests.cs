@@ -65,6 +65,8 @@ public class FinalTests
 		Assert.Contains("[device] photo saved to the gallery", device);
 		phone.Run("tap Btn_camera", "wait 0.6", "tap Btn_screenshot");
 		Assert.NotNull(Phone.Find("fb_btns"));
+		FSCMainScript.Instance.disableButtons();
+		Assert.Null(Phone.Find("fb_btns"));
 	}
 
 	[Fact]

@@ -62,6 +62,14 @@ public class TreatmentTests
 	}
 
 	[Fact]
+	public void TheThermometerCompletesOnceWhenUsedWhileTheNoseClockRuns()
+	{
+		var phone = Treatment().Run("drag tissueTool 0.3 0.1", "wait 1", "release").Run(thermometer);
+		Assert.True(Phone.Shown("thermoTick") && !Phone.Shown("TissueTick"));
+		Assert.Equal(1, phone.Count("[sound] Spark"));
+	}
+
+	[Fact]
 	public void TheDropperCompletesOnExactlyTheFourthPress()
 	{
 		var phone = Treatment().Run(dropper).Run(drop).Run(drop).Run(drop).Run("wait 2");

@@ -48,6 +48,14 @@ namespace UnityEngine
 			return copy;
 		}
 
+		/// <summary>The first script of that type on an active, not destroyed object.</summary>
+		public static Object FindObjectOfType(Type type)
+		{
+			foreach (GameObject go in Host.objects)
+				if (!go.destroyed && go.activeInHierarchy && go.GetComponent(type) is Component found) return found;
+			return null;
+		}
+
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? ((Component)target).gameObject;
