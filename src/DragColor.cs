@@ -38,14 +38,14 @@ public class DragColor: MonoBehaviour
 
 	private void OnMouseDrag()
 	{
-		Vector3 vector3 = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
-		Vector3 vector31 = Camera.main.ScreenToWorldPoint(vector3) + this.offset;
-		base.transform.position = vector31;
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + this.offset;
+		base.transform.position = curPosition;
 		// Every drag event clones DepthMask under MaskClone, so the clones pile up into a trail
 		// along the drag.
-		GameObject mMaskClone = (GameObject)UnityEngine.Object.Instantiate(this.MaskObject, new Vector3(vector31.x - 0.55f, vector31.y, 0f), Quaternion.identity);
-		mMaskClone.transform.parent = this.MaskClones.transform;
-		mMaskClone.transform.position = new Vector3(vector31.x, vector31.y, 0f);
+		GameObject maskClone = (GameObject)UnityEngine.Object.Instantiate(this.MaskObject, new Vector3(curPosition.x - 0.55f, curPosition.y, 0f), Quaternion.identity);
+		maskClone.transform.parent = this.MaskClones.transform;
+		maskClone.transform.position = new Vector3(curPosition.x, curPosition.y, 0f);
 		if (this.ActionMoveEvent != null)
 		{
 			this.ActionMoveEvent();

@@ -91,7 +91,7 @@ public class FinalScene : MonoBehaviour
         // All other GameManager state is left as it is.
         GameManager.Instance.selectedDress = 0;
         GameManager.Instance.isMonkeyToySeleceted = false;
-        GameManager.Instance.isBeerToySelected = false;
+        GameManager.Instance.isBearToySelected = false;
         GameManager.Instance.isDrumToySelected = false;
         GameManager.Instance.isParashootToySelected = false;
         GameManager.Instance.isHenToySelected = false;
@@ -266,7 +266,7 @@ public class FinalScene : MonoBehaviour
             GameObject.Find("toyMonkey").renderer.enabled = true;
             GameObject.Find("monkeyanim").renderer.enabled = true;
         }
-        if (GameManager.Instance.isBeerToySelected)
+        if (GameManager.Instance.isBearToySelected)
         {
             GameObject.Find("toybear").renderer.enabled = true;
         }

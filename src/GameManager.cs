@@ -22,7 +22,7 @@ public class GameManager
 	/// <summary>
 	/// These flags are read by FinalScene.showToys.
 	/// </summary>
-	public bool	isMonkeyToySeleceted,isBeerToySelected,isHenToySelected,isDrumToySelected,isRattleToySelected,isParashootToySelected,isCopterToySelected,isTeetherSelected;
+	public bool	isMonkeyToySeleceted,isBearToySelected,isHenToySelected,isDrumToySelected,isRattleToySelected,isParashootToySelected,isCopterToySelected,isTeetherSelected;
 	public bool isFeederDrunk;
 	public int counter1 = 1;
 	public bool isReturningFromStore;

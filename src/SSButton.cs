@@ -31,18 +31,18 @@ public class SSButton: MonoBehaviour
 	{
 		// Flips y because Rect space has its origin at the top-left, while Input.mousePosition has
 		// it at the bottom-left.
-		Vector2 vector2 = new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y);
+		Vector2 touchPosition = new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y);
 		if (Input.GetMouseButtonDown(0))
 		{
 			// The press result is discarded. Only a release inside the rect raises the event.
-			this.createRect().Contains(vector2);
+			this.createRect().Contains(touchPosition);
 			return;
 		}
 		if (!Input.GetMouseButtonUp(0))
 		{
 			return;
 		}
-		if (this.createRect().Contains(vector2) && this.TouchDown_Click_Event != null)
+		if (this.createRect().Contains(touchPosition) && this.TouchDown_Click_Event != null)
 		{
 			this.TouchDown_Click_Event();
 		}

@@ -19,7 +19,7 @@ public class Scene1 : MonoBehaviour {
 	private tk2dButton injection;
 	private float bloodOpacity;
 	private bool isUltraSoundTrayShown;
-	private GameObject bloodInTray,redBG,cellsBG,innerRing,ultraSoundTray1;
+	private GameObject bloodInTray,redBG,cellsBG,ultrasoundTool,ultraSoundTray;
 	private bool isEcgSelected;
 	private bool isLiquidShown;
 	void Start ()
@@ -93,10 +93,10 @@ public class Scene1 : MonoBehaviour {
 		GameObject.Find("inj_cell6").renderer.enabled = false;
 		GameObject.Find("inj_ring").renderer.enabled = false;
         GameObject.Find("inj_innerring").renderer.enabled = false;
-		innerRing = GameObject.Find("ultrasound_tool");
-        innerRing.renderer.enabled = false;
+		ultrasoundTool = GameObject.Find("ultrasound_tool");
+        ultrasoundTool.renderer.enabled = false;
 
-		ultraSoundTray1 = GameObject.Find("ultrasoundTray");
+		ultraSoundTray = GameObject.Find("ultrasoundTray");
         GameObject.Find("ultrasoundToolTrans").renderer.enabled = false;
 		GameObject.Find("ultrasound_bodyTrans").renderer.enabled = false;
 		GameObject.Find("ECG_Shadow").GetComponent<tk2dButton>().enabled = false;
@@ -282,7 +282,7 @@ public class Scene1 : MonoBehaviour {
 
 			if(!isUltraSoundTrayShown){
 				isUltraSoundTrayShown = true;
-				iTween.MoveTo(ultraSoundTray1, iTween.Hash(
+				iTween.MoveTo(ultraSoundTray, iTween.Hash(
 					"x", 1.493662,
 					"y", 0.982483,
 					"easeType", iTween.EaseType.easeInOutBack,
@@ -569,7 +569,7 @@ public class Scene1 : MonoBehaviour {
 		Debug.Log("Close");
 		GameObject.Find("POP UP -- 03").audio.Play();
 		isUltrasoundDone = true;
-		iTween.MoveTo(ultraSoundTray1, iTween.Hash(
+		iTween.MoveTo(ultraSoundTray, iTween.Hash(
 			"x", 5.4,
 			"y", 0.982483,
 			"easeType", iTween.EaseType.easeInOutBack,

@@ -11,7 +11,7 @@ public class Scene4 : MonoBehaviour
 {
 	
 	int dress;
-	string name2;
+	string itemName;
 	GameObject dress1;
 	bool isFeederFinished;
 	bool isFeederSelected;
@@ -299,9 +299,9 @@ public class Scene4 : MonoBehaviour
 		// The bound must match the number of bow objects in the scene, bow1 to bow12; a missing
 		// name throws on the Find.
 		for (int i = 1; i <= 12; i++) {
-			name2 = string.Format ("bow{0}", i);
-			GameObject.Find (name2).renderer.enabled = true;
-			GameObject.Find (name2).GetComponent<tk2dUIItem> ().enabled = true;
+			itemName = string.Format ("bow{0}", i);
+			GameObject.Find (itemName).renderer.enabled = true;
+			GameObject.Find (itemName).GetComponent<tk2dUIItem> ().enabled = true;
 
 		}
 		GameObject.Find ("ITEM POP UPS").audio.Play ();
@@ -315,9 +315,9 @@ public class Scene4 : MonoBehaviour
 	void hideBows ()
 	{
 		for (int i = 1; i <= 12; i++) {
-			name2 = string.Format ("bow{0}", i);
-			GameObject.Find (name2).renderer.enabled = false;
-			GameObject.Find (name2).GetComponent<tk2dUIItem> ().enabled = false;
+			itemName = string.Format ("bow{0}", i);
+			GameObject.Find (itemName).renderer.enabled = false;
+			GameObject.Find (itemName).GetComponent<tk2dUIItem> ().enabled = false;
 		}
 		GameObject.Find ("ScrollableArea_Horizontal2").GetComponent<tk2dUIScrollableArea> ().enabled = false;
 		// Parks the container off-screen so that the next show call animates it in again instead
@@ -330,9 +330,9 @@ public class Scene4 : MonoBehaviour
 		
 		GameManager.Instance.selectedToolBeforeGoingToStore = 1;
 		for (int i = 1; i <= 12; i++) {
-			name2 = string.Format ("cloth{0}", i);
-			GameObject.Find (name2).renderer.enabled = true;
-			GameObject.Find (name2).GetComponent<tk2dUIItem> ().enabled = true;
+			itemName = string.Format ("cloth{0}", i);
+			GameObject.Find (itemName).renderer.enabled = true;
+			GameObject.Find (itemName).GetComponent<tk2dUIItem> ().enabled = true;
 		}
 		GameObject.Find ("ScrollableArea_Horizontal").GetComponent<tk2dUIScrollableArea> ().enabled = true;
 		iTween.MoveTo (GameObject.Find ("~1 - Manual Scrollable Area"), iTween.Hash ("x", (-3.277492), "y", (-3.235696), "easeType", iTween.EaseType.easeInOutBack, "time", 2.5f, "oncomplete", string.Empty, "oncompletetarget", gameObject));
@@ -342,9 +342,9 @@ public class Scene4 : MonoBehaviour
 	void hideDresses ()
 	{
 		for (int i = 1; i <= 12; i++) {
-			name2 = string.Format ("cloth{0}", i);
-			GameObject.Find (name2).renderer.enabled = false;
-			GameObject.Find (name2).GetComponent<tk2dUIItem> ().enabled = false;
+			itemName = string.Format ("cloth{0}", i);
+			GameObject.Find (itemName).renderer.enabled = false;
+			GameObject.Find (itemName).GetComponent<tk2dUIItem> ().enabled = false;
 		}
 		GameObject.Find ("ScrollableArea_Horizontal").GetComponent<tk2dUIScrollableArea> ().enabled = false;
 		GameObject.Find ("~1 - Manual Scrollable Area").transform.position = new Vector2 (-22.65f, -3.235696f);
@@ -355,9 +355,9 @@ public class Scene4 : MonoBehaviour
 		// Teethers use 5 items and toys use 7, unlike the 12 dresses and bows; each loop bound
 		// must match its own set of scene objects.
 		for (int i = 1; i <= 5; i++) {
-			name2 = string.Format ("teether{0}", i);
-			GameObject.Find (name2).renderer.enabled = true;
-			GameObject.Find (name2).GetComponent<tk2dUIItem> ().enabled = true;
+			itemName = string.Format ("teether{0}", i);
+			GameObject.Find (itemName).renderer.enabled = true;
+			GameObject.Find (itemName).GetComponent<tk2dUIItem> ().enabled = true;
 		}
 		GameObject.Find ("ITEM POP UPS").audio.Play ();
 		GameObject.Find ("ScrollableArea_Horizontal3").GetComponent<tk2dUIScrollableArea> ().enabled = true;
@@ -367,9 +367,9 @@ public class Scene4 : MonoBehaviour
 	void hideTeether ()
 	{
 		for (int i = 1; i <= 5; i++) {
-			name2 = string.Format ("teether{0}", i);
-			GameObject.Find (name2).renderer.enabled = false;
-			GameObject.Find (name2).GetComponent<tk2dUIItem> ().enabled = false;
+			itemName = string.Format ("teether{0}", i);
+			GameObject.Find (itemName).renderer.enabled = false;
+			GameObject.Find (itemName).GetComponent<tk2dUIItem> ().enabled = false;
 		}
 		GameObject.Find ("ScrollableArea_Horizontal3").GetComponent<tk2dUIScrollableArea> ().enabled = false;
 		GameObject.Find ("~3 - Manual Scrollable Area").transform.position = new Vector2 (-22.65f, -3.235696f);
@@ -379,9 +379,9 @@ public class Scene4 : MonoBehaviour
 	{
 		GameManager.Instance.selectedToolBeforeGoingToStore = 3;
 		for (int i = 1; i <= 7; i++) {
-			name2 = string.Format ("toy{0}", i);
-			GameObject.Find (name2).renderer.enabled = true;
-			GameObject.Find (name2).GetComponent<tk2dUIItem> ().enabled = true;
+			itemName = string.Format ("toy{0}", i);
+			GameObject.Find (itemName).renderer.enabled = true;
+			GameObject.Find (itemName).GetComponent<tk2dUIItem> ().enabled = true;
 		}
 		GameObject.Find ("ITEM POP UPS").audio.Play ();
 		GameObject.Find ("ScrollableArea_Horizontal4").GetComponent<tk2dUIScrollableArea> ().enabled = true;
@@ -391,9 +391,9 @@ public class Scene4 : MonoBehaviour
 	void hideToys ()
 	{
 		for (int i = 1; i <= 7; i++) {
-			name2 = string.Format ("toy{0}", i);
-			GameObject.Find (name2).renderer.enabled = false;
-			GameObject.Find (name2).GetComponent<tk2dUIItem> ().enabled = false;
+			itemName = string.Format ("toy{0}", i);
+			GameObject.Find (itemName).renderer.enabled = false;
+			GameObject.Find (itemName).GetComponent<tk2dUIItem> ().enabled = false;
 		}
 		GameObject.Find ("ScrollableArea_Horizontal4").GetComponent<tk2dUIScrollableArea> ().enabled = false;
 		GameObject.Find ("~4 - Manual Scrollable Area").transform.position = new Vector2 (-22.65f, -3.235696f);
@@ -494,7 +494,7 @@ public class Scene4 : MonoBehaviour
 			GameObject.Find ("toyMonkey").renderer.enabled = true;
 			GameObject.Find ("monkeyanim").renderer.enabled = true;
 		}
-		if (GameManager.Instance.isBeerToySelected) {
+		if (GameManager.Instance.isBearToySelected) {
 			GameObject.Find ("toybear").renderer.enabled = true;
 		}
 		if (GameManager.Instance.isDrumToySelected) {
@@ -628,7 +628,7 @@ public class Scene4 : MonoBehaviour
 		GameManager.Instance.isFeederDrunk = false;
 		GameManager.Instance.selectedDress = 0;
 		GameManager.Instance.isMonkeyToySeleceted = false;
-		GameManager.Instance.isBeerToySelected = false;
+		GameManager.Instance.isBearToySelected = false;
 		GameManager.Instance.isDrumToySelected = false;
 		GameManager.Instance.isParashootToySelected = false;
 		GameManager.Instance.isHenToySelected = false;

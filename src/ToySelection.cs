@@ -34,7 +34,7 @@ public class ToySelection: MonoBehaviour
 				Debug.Log("toy1 selected");
 				GameObject.Find("toybear").renderer.enabled = true;
 				GameObject.Find("toybear").GetComponent<tk2dSprite>().SetSprite("Toy1_Bear");
-				GameManager.Instance.isBeerToySelected = true;
+				GameManager.Instance.isBearToySelected = true;
 			}
 		}
 		else if (base.gameObject == GameObject.Find("toy2"))
