@@ -81,8 +81,7 @@ public class LevelScreen : MonoBehaviour
 	/// step differs by goToScene. A value outside 1 to 4 stops the chain here.
 	/// </summary>
 	public void turnRight(){
-		int scenerio=GameManager.Instance.goToScene;
-		switch (scenerio) {
+		switch (GameManager.Instance.goToScene) {
 		case 1:
 			
 			iTween.RotateTo (GameObject.Find ("ambulanceMovingUp"), iTween.Hash ("y", 174.91, "time", 0.5f, "oncomplete", "reachLevel1","oncompletetarget",gameObject));
@@ -116,8 +115,7 @@ public class LevelScreen : MonoBehaviour
 	/// here because this is where that route ends its approach.
 	/// </summary>
 	public void turnLeft(){
-		int scenerio=GameManager.Instance.goToScene;
-		switch (scenerio) {
+		switch (GameManager.Instance.goToScene) {
 		case 2:
 			GameObject.Find ("level2TextLight").renderer.enabled=true;
 			GameObject.Find ("level2Text").renderer.enabled=false;

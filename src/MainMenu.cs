@@ -109,8 +109,7 @@ public class MainMenu : MonoBehaviour
 	/// chosen.
 	/// </summary>
 	IEnumerator playBtnPressed(){
-		GameObject play = GameObject.Find("playBtn");
-		play.SetActive(false);
+		GameObject.Find("playBtn").SetActive(false);
 		box.GetComponent<tk2dSpriteAnimator>().Play();
 		GameObject.Find("BUTTON (3)").audio.Play();
 		yield return new WaitForSeconds(1.5f);
@@ -126,8 +125,7 @@ public class MainMenu : MonoBehaviour
 		obj.GetComponent<tk2dSprite>().color= new Color (1,1,1,1);
 		yield return new WaitForSeconds(1);
 		obj.GetComponent<tk2dSprite>().color= new Color (1,1,1,0);
-		float r= Random.Range(2.0f,3.0f);
-		yield return new WaitForSeconds(r);
+		yield return new WaitForSeconds(Random.Range(2.0f,3.0f));
 		StartCoroutine(birdsEyesBlinking(obj));
 	}	
 	

@@ -31,7 +31,7 @@ public class SSButton: MonoBehaviour
 	{
 		// Flips y because Rect space has its origin at the top-left, while Input.mousePosition has
 		// it at the bottom-left.
-		Vector2 touchPosition = new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y);
+		Vector2 touchPosition = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 		if (Input.GetMouseButtonDown(0))
 		{
 			// The press result is discarded. Only a release inside the rect raises the event.
@@ -52,7 +52,7 @@ public class SSButton: MonoBehaviour
 	{
 		// The rect is centred on the sprite's screen position, with its bounds scaled by 100 and
 		// passed through Utils.
-		return new Rect(Camera.main.WorldToScreenPoint(base.transform.position).x - Utils.getX(this.sprite.GetBounds().size.x * 100f) / 2f, (float)Screen.height - Camera.main.WorldToScreenPoint(base.transform.position).y - Utils.getY(this.sprite.GetBounds().size.y * 100f) / 2f, Utils.getX(this.sprite.GetBounds().size.x * 100f), Utils.getY(this.sprite.GetBounds().size.y * 100f));
+		return new Rect(Camera.main.WorldToScreenPoint(base.transform.position).x - Utils.getX(this.sprite.GetBounds().size.x * 100f) / 2f, Screen.height - Camera.main.WorldToScreenPoint(base.transform.position).y - Utils.getY(this.sprite.GetBounds().size.y * 100f) / 2f, Utils.getX(this.sprite.GetBounds().size.x * 100f), Utils.getY(this.sprite.GetBounds().size.y * 100f));
 	}
 
 	public event Action TouchDown_Click_Event;

@@ -52,8 +52,7 @@ public class Scene1 : MonoBehaviour {
         GameObject.Find("BPMachineTool").renderer.enabled = false;
         bp.renderer.enabled = false;
 
-        GameObject bpanim = GameObject.Find("BPAnim");
-        bpanim.renderer.enabled = false;
+        GameObject.Find("BPAnim").renderer.enabled = false;
 
         GameObject.Find("Stetho_tool").renderer.enabled = false;
         GameObject.Find("stetho_trans").renderer.enabled = false;
@@ -186,8 +185,7 @@ public class Scene1 : MonoBehaviour {
 		{
 			Debug.Log("Intersected");
 			Destroy(GameObject.Find("Injection_btn").GetComponent<Drag>());
-			tk2dSprite inj = GameObject.Find("Injection_btn").GetComponent<tk2dSprite>();
-			inj.renderer.enabled = false;
+			GameObject.Find("Injection_btn").GetComponent<tk2dSprite>().renderer.enabled = false;
 			iTween.MoveTo(GameObject.Find("InjectionButton"), iTween.Hash(
 				"x", -1.759142,
 				"y", -0.9480234,
@@ -331,8 +329,7 @@ public class Scene1 : MonoBehaviour {
 			GameObject.Find("BPMachineTool").renderer.enabled = false;    
 			bp.renderer.enabled = false;
 
-			GameObject bpanim = GameObject.Find("BPAnim");
-			bpanim.renderer.enabled = false;
+			GameObject.Find("BPAnim").renderer.enabled = false;
 
 			GameObject.Find("armIndicator").renderer.enabled = false;
 			moveTools(1);

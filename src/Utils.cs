@@ -95,10 +95,7 @@ public class Utils {
 	{
 		// Channels arrive as 0–255 and are divided to get the 0–1 range Color uses; alpha is set
 		// to 1.
-		float rColorValue = rValue / 255.0f;
-		float gColorValue = gValue / 255.0f;
-		float bColorValue = bValue / 255.0f;
-		sprite.color = new Color(rColorValue, gColorValue, bColorValue);
+		sprite.color = new Color(rValue / 255.0f, gValue / 255.0f, bValue / 255.0f);
 	}
 
 	/// <summary>
