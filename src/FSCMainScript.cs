@@ -133,7 +133,7 @@ public class FSCMainScript : MonoBehaviour {
 		Destroy(tex);
 		var wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", screenshot, "InteractiveConsole.png");
-		wwwForm.AddField("message", "Look at the adorable baby, mommy just gave birth to. Download Newborn Baby Doctor Now hop on the little doctor chair and take good mommy and baby care.\nhttps://play.google.com/store/apps/details?id=com.brivabex.newborn.baby.doctor&hl=en");
+		wwwForm.AddField("message", AppConstants.FACEBOOK_TEXT);
 		// The response goes to Callback, which hides the progress dialog shown in LoginCallback.
 		FB.API("me/photos", Facebook.HttpMethod.POST, Callback, wwwForm);	
 	}

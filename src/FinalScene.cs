@@ -68,7 +68,7 @@ public class FinalScene : MonoBehaviour
             yield return new WaitForSeconds(1);
             // Moves the dialog to the world origin with a bouncing ease over one second. It must
             // be placed off screen in the scene for this movement to be seen.
-            iTween.MoveTo(GameObject.Find("RatingDialog"), iTween.Hash("position", new Vector3(0, 0, 0), "easeType", iTween.EaseType.easeOutBounce, "time", 1.0f, "oncompletetarget", gameObject));
+            iTween.MoveTo(GameObject.Find("RatingDialog"), iTween.Hash("position", Vector3.zero, "easeType", iTween.EaseType.easeOutBounce, "time", 1.0f, "oncompletetarget", gameObject));
         }
         // Written on every visit, whether or not the dialog was shown.
         PlayerPrefsX.SetBool("isRatingFirstTime", true);

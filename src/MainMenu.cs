@@ -66,7 +66,7 @@ public class MainMenu : MonoBehaviour
 	{
 		if(PlayerPrefsX.GetBool("RatingDialogs")==false && PlayerPrefsX.GetBool("isRatingFirstTime")==true){
 			yield return new WaitForSeconds (1);			
-			iTween.MoveTo (GameObject.Find ("RatingDialog"), iTween.Hash("position", new Vector3(0,0,0),"easeType", iTween.EaseType.easeOutBounce, "time", 1f,
+			iTween.MoveTo (GameObject.Find ("RatingDialog"), iTween.Hash("position", Vector3.zero,"easeType", iTween.EaseType.easeOutBounce, "time", 1f,
                 "oncompletetarget",gameObject));
 		}
 		PlayerPrefsX.SetBool("isRatingFirstTime",true);
